@@ -1,0 +1,9 @@
+namespace TouchControlsKit
+{
+	public enum SendingModes : byte
+	{
+		SendMessage,
+		SendMessageUpwards,
+		BroadcastMessage
+	}
+}

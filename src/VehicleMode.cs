@@ -1,0 +1,5 @@
+public enum VehicleMode
+{
+	Player = 0,
+	AICar= 1
+}

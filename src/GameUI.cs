@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameUI : MonoBehaviour
+{
+	// The coins won in this race.
+	public int totalPrize;
+}

@@ -43,6 +43,7 @@ public static class GameScene
 	{
 		string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 		var callback = words.Length > 1 && words[0] == "AdmobAdAgent" ? typeof(AdmobAdAgent).GetField(words[1]) : null;
+		var button = words.Length == 2 ? GameObject.Find(words[0]) : null;
 		if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], out float seconds))
 		{
 			for (int frame = 0; frame < Math.Round(seconds * 10); frame++)
@@ -53,8 +54,8 @@ public static class GameScene
 			bool withError = callback.FieldType == typeof(Action<string>);
 			(callback.GetValue(null) as Delegate)?.DynamicInvoke(withError ? new object[] { words.Length > 2 ? words[2] : "" } : null);
 		}
-		else if (words.Length == 2 && GameObject.Find(words[0]) != null)
-			GameObject.Find(words[0]).SendMessage(words[1]);
+		else if (button != null)
+			button.SendMessage(words[1]);
 		else
 			Console.WriteLine("unknown command (or a hidden object): " + line);
 	}

@@ -34,7 +34,6 @@ public static class GameScene
 			game.GiftTextObject = new GameObject("GiftText");
 			game.GiftText = game.GiftTextObject.AddComponent<Text>();
 			game.GiftTextObject.AddComponent<Animation>();
-			game.GiftTextObject.AddComponent<Animator>();
 		});
 	}
 

@@ -28,6 +28,7 @@ public class AnimationGame : MonoBehaviour
     {
         Time.timeScale = 1;
         AdsPanel.SetActive(false);
+        AudioListener.volume = 1;
         AnimMotor.SetActive(false);
     }
 
@@ -58,7 +59,7 @@ public class AnimationGame : MonoBehaviour
         AudioListener.volume = 1;
         GiftText.text = "You got 2500 gift coin!";
         GameUIScript.totalPrize = GameUIScript.totalPrize + 2500;
-        GiftTextObject.GetComponent<Animator>().Play("reward");
+        GiftTextObject.GetComponent<Animation>().Play("reward");
     }
 
     public void VisibleOnOMotor()

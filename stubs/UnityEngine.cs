@@ -157,11 +157,6 @@ namespace UnityEngine
 		public void Play(string clip) => Debug.Log("Animation " + clip + " plays on " + gameObject.name);
 	}
 
-	public class Animator : Component
-	{
-		public void Play(string clip) => Debug.Log("Animator " + clip + " plays on " + gameObject.name);
-	}
-
 	public static class Time
 	{
 		public static float timeScale = 1;

@@ -42,9 +42,9 @@ public class JobTests
 		Assert.StartsWith("shown: AnimCoin AnimMotor |", Run("wait 31"));
 		Assert.StartsWith("shown: AnimCoin |", Run("wait 10"));
 		Assert.StartsWith("shown: AnimCoin GameAdsPanel | timeScale 0.001 | volume 0 |", Run("GameAds ShowAdsPanel"));
-		Assert.StartsWith("shown: AnimCoin | timeScale 1 |", Run("GameAds SkipButton"));
+		Assert.StartsWith("shown: AnimCoin | timeScale 1 | volume 1 |", Run("GameAds SkipButton"));
 		Assert.StartsWith("shown: AnimCoin | timeScale 1 | volume 1 | totalPrize 2500 |", Run("GameAds ShowAdsPanel", "GameAds WatchAdsButton"));
-		Assert.Contains("Advertisement shows rewardedVideoZone\nAnimator reward plays on GiftText", log.ToString());
+		Assert.Contains("Advertisement shows rewardedVideoZone\nAnimation reward plays on GiftText", log.ToString());
 	}
 
 	[Fact]

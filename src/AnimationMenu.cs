@@ -7,7 +7,7 @@ public class AnimationMenu : MonoBehaviour
     public GameObject AdsPanel;
     public GameObject NoAdsPanel;
     public GameObject AnimCoin;
-    MainMenu vscript;
+    MainMenu MainMenuScript;
     
     // Use this for initialization
     void Start()
@@ -15,7 +15,7 @@ public class AnimationMenu : MonoBehaviour
         AdsPanel.SetActive(false);
         NoAdsPanel.SetActive(false);
         AnimCoin.SetActive(true);
-        vscript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainMenu>();
+        MainMenuScript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainMenu>();
     }
 
   	public void SkipButton()
@@ -47,7 +47,7 @@ public class AnimationMenu : MonoBehaviour
         	Advertisement.Show("rewardedVideoZone");
         	AdsPanel.SetActive(false);
 			AnimCoin.SetActive(true);
-			vscript.AddMoneyScore(2500);
+			MainMenuScript.AddMoneyScore(2500);
 		}
     }
 
